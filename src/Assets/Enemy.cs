@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.AI;
+
+public class Enemy : NetworkBehaviour
+{
+    Animator anim;
+    NavMeshAgent navemesh;
+
+    
+    public bool dead = false;
+
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        anim = GetComponent<Animator>();
+        navemesh = GetComponent<NavMeshAgent>();
+    }
+
+   
+
+    [ClientRpc]
+    public void RpcTakeDamage()
+    {
+        dead = true;
+        anim.SetBool("IsDead", true);
+
+        if (navemesh != null)
+        {
+            navemesh.SetDestination(transform.position);
+        }
+
+        Destroy(gameObject, 1.5f);
+
+
+    }
+
+
+   
+
+
+   
+}

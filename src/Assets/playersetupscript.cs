@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.Networking;
+
+public class PlayerSetupScript : NetworkBehaviour
+
+{
+    public Behaviour[] componentstodisable;
+
+    private GameObject cam;
+    string remaotelayer = "RemotePlayer";
+    
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+        cam = GameObject.FindGameObjectWithTag("MainCamera");
+        if (!isLocalPlayer)
+        {
+            for (int i = 0; i < componentstodisable.Length; i++)
+            {
+                componentstodisable[i].enabled = false;
+                transform.gameObject.transform.GetChild(7).gameObject.SetActive(false);
+                gameObject.layer = LayerMask.NameToLayer(remaotelayer);
+
+            }
+        }
+        transform.name = ("Player " + GetComponent<NetworkIdentity>().netId);
+        cam.gameObject.GetComponent<AudioListener>().enabled = false;
+
+
+    }
+
+   
+}
