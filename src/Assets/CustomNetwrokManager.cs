@@ -6,6 +6,7 @@ using UnityEngine.UI;
 
 public class CustomNetwrokManager : NetworkManager
 {
+    public string hostAddress = "192.168.43.1";
 
     public void StartHosting()
     {
@@ -14,7 +15,7 @@ public class CustomNetwrokManager : NetworkManager
     }
 
     public void JoinGame() {
-        NetworkManager.singleton.networkAddress = "192.168.43.1";
+        NetworkManager.singleton.networkAddress = hostAddress;
         SetPort();
         NetworkManager.singleton.StartClient();
     }

@@ -40,11 +40,11 @@ public class PlayerShoot : NetworkBehaviour
 
                 if(hit.collider.tag == "Enemy")
                 {
-                    CmdPlayerShot(hit.collider.name);
                     if (!EnemyManager.GetEnemy(hit.collider.name).dead )
                     {
                         playerScript.score();
                     }
+                    CmdPlayerShot(hit.collider.name);
                 }
 
             }
