@@ -43,8 +43,9 @@ public static class Example
         }
         if (words[0] == "wait")
         {
-            Frames.Run(float.Parse(words[1]));
+            Frames.Run(float.Parse(words[1]) - Time.fixedDeltaTime);
             Input.touches.Clear();
+            Frames.Run(Time.fixedDeltaTime);
         }
         return string.Join("\n", new[] { "scene " + SceneManager.GetActiveScene().name }
             .Concat(GameObject.FindObjectsOfType<Text>().Select(t => t.name + ": " + t.text))

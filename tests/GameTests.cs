@@ -61,9 +61,9 @@ public class GameTests
     public void RightHalfTouchTurnsThePlayerWithinThePitchLimits()
     {
         Host();
-        Assert.Contains("yaw 20.0 pitch 30.0", Do("touch 1000 300 1000 -2000", "wait 2"));
-        Assert.Contains("yaw 20.0 pitch -10.0", Do("touch 1000 300 0 2000", "wait 2"));
-        Assert.Contains("yaw 20.0 pitch -10.0", Do("touch 100 300 1000 -2000", "wait 1"));
+        Assert.Contains("yaw 19.8 pitch 30.0", Do("touch 1000 300 1000 -4000", "wait 2"));
+        Assert.Contains("yaw 39.6 pitch -10.0", Do("touch 1000 300 1000 4000", "wait 2"));
+        Assert.Contains("yaw 39.6 pitch -10.0", Do("touch 100 300 1000 -4000", "wait 1"));
     }
 
     [Fact]
