@@ -96,6 +96,7 @@ public class GameTests
         Assert.False(enemies[1].dead);
         Place(enemies[1], -10);
         Assert.Contains("Your Score: Your Score :  100", Do("wait 0.7", "click Shoot"));
+        Assert.Equal(new Vector3(0, 0, 10), enemies[0].transform.position);
         Assert.DoesNotContain(enemies[0].name + " ", Do("wait 1.5"));
         Assert.Throws<KeyNotFoundException>(() => EnemyManager.GetEnemy(enemies[0].name));
     }
@@ -109,6 +110,9 @@ public class GameTests
         Assert.All(enemies, e => Assert.Same(e, EnemyManager.GetEnemy("Enemy " + e.GetComponent<NetworkIdentity>().netId)));
         var points = GameObject.FindGameObjectsWithTag("PatrolPoint").Select(p => p.transform.position).ToList();
         var agent = enemies.First(e => e.GetComponent<NavMeshAgent>() != null).GetComponent<NavMeshAgent>();
+        agent.transform.position = agent.destination + new Vector3(10, 0, 0);
+        Do("wait 1");
+        Assert.Equal("(6.5, 0.0, 0.0)", (agent.transform.position - agent.destination).ToString());
         var first = agent.destination;
         agent.transform.position = first;
         for (int frame = 0; frame < 50 && agent.destination.Equals(first); frame++)
@@ -144,9 +148,8 @@ public class GameTests
     public void RemotePlayerIsSetUpAndItsScoreIsTheOpponents()
     {
         Host();
-        var remote = GameObject.Instantiate(NetworkManager.singleton.playerPrefab, default, default);
-        NetworkServer.Spawn(remote);
-        Do("wait 0.1");
+        Do("join", "wait 0.1");
+        var remote = GameObject.FindObjectsOfType<Player>().Single(p => !p.isLocalPlayer).gameObject;
         Assert.Equal("Player " + remote.GetComponent<NetworkIdentity>().netId, remote.name);
         Assert.False(remote.GetComponent<PlayerController>().enabled || remote.GetComponent<PlayerShoot>().enabled);
         Assert.False(remote.transform.GetChild(7).gameObject.activeInHierarchy);
