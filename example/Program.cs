@@ -41,7 +41,7 @@ public static class Example
             var v = words.Skip(1).Select(float.Parse).ToArray();
             Input.touches.Add(new Touch { position = new Vector2(v[0], v[1]), deltaPosition = new Vector2(v[2], v[3]), fingerId = Input.touchCount });
         }
-        if (words[0] == "join" && NetworkServer.active)
+        if (words[0] == "join")
         {
             NetworkServer.Spawn(GameObject.Instantiate(NetworkManager.singleton.playerPrefab, default, default));
         }
