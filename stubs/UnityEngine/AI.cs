@@ -5,19 +5,14 @@ public class NavMeshAgent : Behaviour
 {
     public Vector3 destination;
     public float speed = 3.5f;
-    bool hasPath;
 
-    public void SetDestination(Vector3 target)
-    {
-        destination = target;
-        hasPath = true;
-    }
+    public void SetDestination(Vector3 target) => destination = target;
 
     void Update()
     {
         var way = destination - transform.position;
         float length = MathF.Sqrt(Vector3.Dot(way, way));
-        if (hasPath && length > 0)
+        if (length > 0)
         {
             transform.position += way * (MathF.Min(speed * Time.deltaTime, length) / length);
         }
