@@ -64,6 +64,8 @@ public class GameTests
         Assert.Contains("yaw 19.8 pitch 30.0", Do("touch 1000 300 1000 -4000", "wait 2"));
         Assert.Contains("yaw 39.6 pitch -10.0", Do("touch 1000 300 1000 4000", "wait 2"));
         Assert.Contains("yaw 39.6 pitch -10.0", Do("touch 100 300 1000 -4000", "wait 1"));
+        Input.touches.Add(new Touch { position = new Vector2(1000, 300), deltaPosition = new Vector2(1000, 0), fingerId = 2 });
+        Assert.Contains("yaw 49.4 pitch -10.0", Do("wait 1"));
     }
 
     [Fact]
@@ -110,9 +112,9 @@ public class GameTests
         Assert.All(enemies, e => Assert.Same(e, EnemyManager.GetEnemy("Enemy " + e.GetComponent<NetworkIdentity>().netId)));
         var points = GameObject.FindGameObjectsWithTag("PatrolPoint").Select(p => p.transform.position).ToList();
         var agent = enemies.First(e => e.GetComponent<NavMeshAgent>() != null).GetComponent<NavMeshAgent>();
-        agent.transform.position = agent.destination + new Vector3(10, 0, 0);
+        agent.transform.position = agent.destination + new Vector3(0, 0, 10);
         Do("wait 1");
-        Assert.Equal("(6.5, 0.0, 0.0)", (agent.transform.position - agent.destination).ToString());
+        Assert.Equal("(0.0, 0.0, 6.5)", (agent.transform.position - agent.destination).ToString());
         var first = agent.destination;
         agent.transform.position = first;
         for (int frame = 0; frame < 50 && agent.destination.Equals(first); frame++)

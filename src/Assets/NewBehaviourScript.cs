@@ -48,7 +48,7 @@ public class NewBehaviourScript : NetworkBehaviour
             return;
 
         }
-        if (Vector2.Distance(transform.position, currentPos) < 1.5f)
+        if (Vector3.Distance(transform.position, currentPos) < 1.5f)
         {
 
             currentPos = Points[Random.Range(0, Points.Length)].transform.position;

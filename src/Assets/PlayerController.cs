@@ -43,7 +43,7 @@ public class PlayerController : MonoBehaviour
 
                 if(Input.GetTouch(i).position.x > Screen.width / 2)
                 {
-                    int t = Input.GetTouch(i).fingerId;
+                    int t = i;
                     if (t == Input.touchCount)
                     {
                         t--;

@@ -19,6 +19,8 @@ public struct Vector3
 
     public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 
+    public static float Distance(Vector3 a, Vector3 b) => MathF.Sqrt(Dot(a - b, a - b));
+
     public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 }
 
