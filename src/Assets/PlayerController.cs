@@ -43,15 +43,10 @@ public class PlayerController : MonoBehaviour
 
                 if(Input.GetTouch(i).position.x > Screen.width / 2)
                 {
-                    int t = i;
-                    if (t == Input.touchCount)
-                    {
-                        t--;
-                    }
-                    _yRot = Input.GetTouch(t).deltaPosition.x;
-                    _xRot = Input.GetTouch(t).deltaPosition.y;
+                    _yRot = Input.GetTouch(i).deltaPosition.x;
+                    _xRot = Input.GetTouch(i).deltaPosition.y;
 
-                    Debug.Log(t);
+                    Debug.Log(i);
                 }
 
                 
@@ -66,15 +61,12 @@ public class PlayerController : MonoBehaviour
             _xRot = 0;
         }
 
-        Vector3 _rotation = new Vector3(0, _yRot, 0) * looksensitivity * Time.deltaTime * Time.deltaTime;
+        rotation = new Vector3(0, _yRot, 0) * looksensitivity * Time.deltaTime * Time.deltaTime;
 
-        rotation = _rotation;
-        float CameraRotation = _xRot * looksensitivity * Time.deltaTime * Time.deltaTime;
+        CameraRotation = _xRot * looksensitivity * Time.deltaTime * Time.deltaTime;
 
 
-        this.CameraRotation = CameraRotation;
-
-        this.CameraRotation = Mathf.Clamp(this.CameraRotation, -30, 30);
+        CameraRotation = Mathf.Clamp(CameraRotation, -30, 30);
         
     }
     private void FixedUpdate()

@@ -58,8 +58,7 @@ public class PlayerShoot : NetworkBehaviour
     void CmdPlayerShot(string id)
     {
         Debug.Log(id + " has been shot.");
-        Enemy Ids = EnemyManager.GetEnemy(id);
-        Ids.RpcTakeDamage();
+        EnemyManager.GetEnemy(id).RpcTakeDamage();
     }
 
     IEnumerator IsShooting()
