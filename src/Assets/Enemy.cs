@@ -5,7 +5,7 @@ using UnityEngine.AI;
 public class Enemy : NetworkBehaviour
 {
     Animator anim;
-    NavMeshAgent navemesh;
+    NavMeshAgent navMeshAgent;
 
     
     public bool dead = false;
@@ -16,7 +16,7 @@ public class Enemy : NetworkBehaviour
     void Start()
     {
         anim = GetComponent<Animator>();
-        navemesh = GetComponent<NavMeshAgent>();
+        navMeshAgent = GetComponent<NavMeshAgent>();
     }
 
    
@@ -27,9 +27,9 @@ public class Enemy : NetworkBehaviour
         dead = true;
         anim.SetBool("IsDead", true);
 
-        if (navemesh != null)
+        if (navMeshAgent != null)
         {
-            navemesh.SetDestination(transform.position);
+            navMeshAgent.SetDestination(transform.position);
         }
 
         Destroy(gameObject, 1.5f);

@@ -7,7 +7,7 @@ public class NewBehaviourScript : NetworkBehaviour
 
 {
 
-    NavMeshAgent navemesh;
+    NavMeshAgent navMeshAgent;
     public Animator anim;
     GameObject[] Points;
     Vector3 currentPos;
@@ -31,12 +31,12 @@ public class NewBehaviourScript : NetworkBehaviour
         }
         
         Points = GameObject.FindGameObjectsWithTag("PatrolPoint");
-        navemesh = GetComponent<NavMeshAgent>();
+        navMeshAgent = GetComponent<NavMeshAgent>();
 
 
         currentPos = Points[Random.Range(0, Points.Length)].transform.position;
 
-        navemesh.SetDestination(currentPos);
+        navMeshAgent.SetDestination(currentPos);
 
     }
 
@@ -52,7 +52,7 @@ public class NewBehaviourScript : NetworkBehaviour
         {
 
             currentPos = Points[Random.Range(0, Points.Length)].transform.position;
-            navemesh.SetDestination(currentPos);
+            navMeshAgent.SetDestination(currentPos);
 
         }
     }

@@ -68,9 +68,9 @@ public class Player : NetworkBehaviour
     }
 
 
-    void MyHook(int newValuee)
+    void MyHook(int newValue)
     {
-        myScore = newValuee;
+        myScore = newValue;
 
         if (!isLocalPlayer)
         {

@@ -4,7 +4,7 @@ public class PlayerController : MonoBehaviour
 { 
     public Camera cam;
     Vector3 rotation;
-    Vector3 veloCity;
+    Vector3 velocity;
     private Rigidbody rb;
 
     

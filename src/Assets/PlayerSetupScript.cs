@@ -7,7 +7,7 @@ public class PlayerSetupScript : NetworkBehaviour
     public Behaviour[] componentstodisable;
 
     private GameObject cam;
-    string remaotelayer = "RemotePlayer";
+    string remoteLayer = "RemotePlayer";
     
 
     // Start is called before the first frame update
@@ -21,7 +21,7 @@ public class PlayerSetupScript : NetworkBehaviour
             {
                 componentstodisable[i].enabled = false;
                 transform.gameObject.transform.GetChild(7).gameObject.SetActive(false);
-                gameObject.layer = LayerMask.NameToLayer(remaotelayer);
+                gameObject.layer = LayerMask.NameToLayer(remoteLayer);
 
             }
         }
