@@ -21,7 +21,7 @@ public class Player : NetworkBehaviour
             ui.player = gameObject;
         }
 
-        ui.ui.gameObject.SetActive(true);
+        ui.ui.SetActive(true);
 
         Canvas = GameObject.FindGameObjectWithTag("Canvas");
 

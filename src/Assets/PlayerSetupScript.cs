@@ -20,13 +20,13 @@ public class PlayerSetupScript : NetworkBehaviour
             for (int i = 0; i < componentstodisable.Length; i++)
             {
                 componentstodisable[i].enabled = false;
-                transform.gameObject.transform.GetChild(7).gameObject.SetActive(false);
+                transform.GetChild(7).gameObject.SetActive(false);
                 gameObject.layer = LayerMask.NameToLayer(remoteLayer);
 
             }
         }
         transform.name = ("Player " + GetComponent<NetworkIdentity>().netId);
-        cam.gameObject.GetComponent<AudioListener>().enabled = false;
+        cam.GetComponent<AudioListener>().enabled = false;
 
 
     }

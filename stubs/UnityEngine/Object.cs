@@ -44,7 +44,6 @@ public class GameObject : Object
     public GameObject(Func<GameObject> build) => this.build = build;
 
     internal static GameObject[] Active => scene.Where(g => g.activeInHierarchy).ToArray();
-    public GameObject gameObject => this;
     public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
     public void SetActive(bool value) => activeSelf = value;

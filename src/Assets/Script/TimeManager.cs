@@ -36,7 +36,7 @@ public class TimeManager : NetworkBehaviour {
     [ClientRpc]
     void RpcTimerChange(float t)
     {
-        Canvas.gameObject.transform.GetChild(8).GetComponent<Text>().text = t.ToString("F2");
+        Canvas.transform.GetChild(8).GetComponent<Text>().text = t.ToString("F2");
         if (t <= 0)
         {
             SceneManager.LoadScene("ScoreBoard");

@@ -10,7 +10,7 @@ public class UiManager : NetworkBehaviour {
     {
         if (player == null)
         {
-            ui.gameObject.SetActive(false);
+            ui.SetActive(false);
         }
     }
 
