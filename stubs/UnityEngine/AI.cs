@@ -11,7 +11,7 @@ public class NavMeshAgent : Behaviour
     void Update()
     {
         var way = destination - transform.position;
-        float length = MathF.Sqrt(Vector3.Dot(way, way));
+        float length = Vector3.Distance(destination, transform.position);
         if (length > 0)
         {
             transform.position += way * (MathF.Min(speed * Time.deltaTime, length) / length);
